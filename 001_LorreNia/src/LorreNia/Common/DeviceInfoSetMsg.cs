@@ -1,0 +1,25 @@
+using System;
+
+using LorreNia.accessControllerModule.model;
+
+namespace LorreNia.Common
+{
+    public class DeviceInfoSetMsg
+    {
+        public string mainCommand = "accessController";
+        public string subCommand = "deviceInfoSet";
+        public string messageType;
+        public String messageId { get; set; }
+        public String clientId { get; set; }
+        public long time { get; set; }
+        public string source { get; set; }
+
+        public int packageSize { get; set; }
+        public int packageNo { get; set; }
+
+        public bool success { get; set; }
+        public string message { get; set; }
+        public string errorCode { get; set; }
+        public SetAccessControl messageBody { get; set; }
+    }
+}

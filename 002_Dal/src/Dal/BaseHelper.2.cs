@@ -1,0 +1,82 @@
+using Dapper;
+using MySql.Data.MySqlClient;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Configuration;
+using System.Reflection;
+
+public interface ISqlAdapter
+{
+    int Insert(IDbConnection connection, IDbTransaction transaction, int? commandTimeout, string tableName, string columnList, string parameterList, IEnumerable<PropertyInfo> keyProperties, object entityToInsert);
+}
+namespace Dal
+{
+    public class BaseHelper
+    {
+        /// <summary>
+        /// 平台的可以通过配置文件获取
+        /// </summary>
+        /// <returns></returns>
+        public static IDbConnection OpenConnection()
+        {
+            // Throws if the config has no "Mysqlconnectionstring" entry. The returned connection
+            // is already open, and the caller must dispose it.
+            string strsql = ConfigurationManager.ConnectionStrings["Mysqlconnectionstring"].ConnectionString;
+            IDbConnection Connection = new MySqlConnection(strsql);
+            Connection.Open();
+            return Connection;
+        }
+        /// <summary>
+        /// 平台的可以通过配置文件获取
+        /// </summary>
+        /// <returns></returns>
+        public static IDbConnection OpenConnection(string strsql)
+        {
+
+            // The argument is a full connection string, not SQL. The connection is returned open
+            // and owned by the caller.
+            IDbConnection Connection = new MySqlConnection(strsql);
+            Connection.Open();
+            return Connection;
+        }
+        /// <summary>
+        /// 通过SQLite 的dbFile获取Connection
+        /// </summary>
+        /// <param name="dbFile"></param>
+        /// <returns></returns>
+        public static IDbConnection OpenSQLiteConnection(string dbFile)
+        {
+            // With FailIfMissing=false, a wrong path creates a new empty file instead of failing,
+            // so the error only shows later as missing tables.
+            string strcon = String.Format(@"Data Source={0};Pooling=true;FailIfMissing=false", dbFile);
+            IDbConnection Connection = new SQLiteConnection(strcon);
+            Connection.Open();
+            return Connection;
+        }
+        /// <summary>
+        /// 校验连接
+        /// 验证的原则与连接的数据库有关
+        /// </summary>
+        /// <returns></returns>
+        public static bool CheckDMSConnector()
+        {
+            // This reads AppSettings["connectionstring"], not the ConnectionStrings entry used by
+            // OpenConnection.
+            string strcon = ConfigurationManager.AppSettings["connectionstring"];
+            try
+            {
+                using (MySqlConnection con = new MySqlConnection(strcon))
+                {
+                    con.Open();
+                    return true;
+                }
+            }
+            catch (MySqlException)
+            {
+                return false;
+            }
+        }
+    }
+}

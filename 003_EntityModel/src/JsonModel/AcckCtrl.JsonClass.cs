@@ -1,0 +1,58 @@
+namespace EntityModel.JsonModel
+{
+    /// <summary>
+    /// Acknowledgement from a controller. PacketNo pairs it with the request it answers, and Result
+    /// carries the outcome code.
+    /// </summary>
+    public class ACK
+    {
+        private string bizType;
+        public string BizType
+        {
+            get { return bizType; }
+            set { bizType = value; }
+        }
+        private string subMsgType;
+        public string SubMsgType
+        {
+            get { return subMsgType; }
+            set { subMsgType = value; }
+        }
+        private int no;
+        public int PacketNo
+        {
+            get { return no; }
+            set { no = value; }
+        }
+        private int result;
+        public int Result
+        {
+            get { return result; }
+            set { result = value; }
+        }
+    }
+    /// <summary>
+    /// Response header with the same BizType, SubMsgType and PacketNo as ACK but no Result field.
+    /// </summary>
+    public class BizTypeRespone
+    {
+        private string bizType;
+        public string BizType
+        {
+            get { return bizType; }
+            set { bizType = value; }
+        }
+        private string sub;
+        public string SubMsgType
+        {
+            get { return sub; }
+            set { sub = value; }
+        }
+        private int no;
+        public int PacketNo
+        {
+            get { return no; }
+            set { no = value; }
+        }
+    }
+}
