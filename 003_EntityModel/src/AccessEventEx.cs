@@ -14,6 +14,12 @@ namespace EntityModel
             get { return id; }
             set { id = value; }
         }
+        private int eventId;
+        public int EventId
+        {
+            get { return eventId; }
+            set { eventId = value; }
+        }
         private int eventTypeId;
         public int EventTypeId
         {

@@ -13,21 +13,8 @@ public interface ISqlAdapter
 }
 namespace Dal
 {
-    public class BaseHelper
+    public partial class BaseHelper
     {
-        /// <summary>
-        /// 平台的可以通过配置文件获取
-        /// </summary>
-        /// <returns></returns>
-        public static IDbConnection OpenConnection()
-        {
-            // Throws if the config has no "Mysqlconnectionstring" entry. The returned connection
-            // is already open, and the caller must dispose it.
-            string strsql = ConfigurationManager.ConnectionStrings["Mysqlconnectionstring"].ConnectionString;
-            IDbConnection Connection = new MySqlConnection(strsql);
-            Connection.Open();
-            return Connection;
-        }
         /// <summary>
         /// 平台的可以通过配置文件获取
         /// </summary>
@@ -38,20 +25,6 @@ namespace Dal
             // The argument is a full connection string, not SQL. The connection is returned open
             // and owned by the caller.
             IDbConnection Connection = new MySqlConnection(strsql);
-            Connection.Open();
-            return Connection;
-        }
-        /// <summary>
-        /// 通过SQLite 的dbFile获取Connection
-        /// </summary>
-        /// <param name="dbFile"></param>
-        /// <returns></returns>
-        public static IDbConnection OpenSQLiteConnection(string dbFile)
-        {
-            // With FailIfMissing=false, a wrong path creates a new empty file instead of failing,
-            // so the error only shows later as missing tables.
-            string strcon = String.Format(@"Data Source={0};Pooling=true;FailIfMissing=false", dbFile);
-            IDbConnection Connection = new SQLiteConnection(strcon);
             Connection.Open();
             return Connection;
         }

@@ -3,13 +3,14 @@ using System.Data;
 using System.Configuration;
 using System.Data.SQLite;
 using MySql.Data.MySqlClient;
+using EManager;
 
 namespace Dal
 {
     /// <summary>
     /// Operator base class.
     /// </summary>
-    public abstract class BaseHelper
+    public abstract partial class BaseHelper
     {
         /// <summary>
         /// Provides a string that describes the underlying data store.
