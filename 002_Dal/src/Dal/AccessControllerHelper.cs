@@ -35,8 +35,9 @@ namespace Dal
         /// <returns>The list.</returns>
         public IEnumerable<AccessController> GetList(int deviceTypeId)
         {
-            // Always passes an empty path, so OpenSQLiteConnection returns null for this call.
-            using (IDbConnection conn = OpenSQLiteConnection(""))
+            // Opens the local file whose path the (string) constructor stored; with no path the
+            // connection is null.
+            using (IDbConnection conn = OpenSQLiteConnection(ConnectionString))
             {
                 // Matches ART rows whose fc equals deviceTypeId, and only the na, port and pwd
                 // columns are mapped onto AccessController.

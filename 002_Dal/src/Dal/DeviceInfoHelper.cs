@@ -95,7 +95,7 @@ namespace Dal
                 using (IDbTransaction trans = connection.BeginTransaction())
                 {
                     string strsql = "INSERT INTO deviceinfos(DeviceInfosId,communityId,IPAddress,MAC,fc,IsUse,NN,UC, II, FF, RR, BBB, DD) VALUES(@DeviceInfosId,@communityId,@IPAddress,@MAC,@fc,@IsUse,@NN,@UC, @II, @FF, @RR, @BBB, @DD)";
-                    connection.Execute(strsql, DeviceList);
+                    count = connection.Execute(strsql, DeviceList);
                     try
                     {
                         trans.Commit();

@@ -293,7 +293,10 @@ namespace Dal
 
         public void DeleteAll()
         {
-
+            using (IDbConnection conn = OpenConnection())
+            {
+                conn.DeleteAll<DoorInfo>();
+            }
         }
     }
 }

@@ -99,7 +99,7 @@ namespace Dal
                 using (IDbTransaction transaction = connection.BeginTransaction())
                 {
                     string strsql = "INSERT INTO roominfos(UC, II, FF, RR, BBB, DD) VALUES(@UC, @II, @FF, @RR, @BBB, @DD)";
-                    connection.Execute(strsql, roomList);
+                    result = connection.Execute(strsql, roomList);
 
                     try
                     {

@@ -69,7 +69,10 @@ namespace Dal
 
         public void DeleteAll()
         {
-
+            using (IDbConnection connection = OpenConnection())
+            {
+                connection.DeleteAll<TimeGroup>();
+            }
         }
     }
 }
