@@ -211,7 +211,7 @@ namespace LorreNia
 
             //specifies the StoreLocation value.
             X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            store.Open(OpenFlags.MaxAllowed);
+            store.Open(OpenFlags.ReadWrite);
             store.Add(c);
             store.Close();
 
