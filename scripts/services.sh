@@ -15,7 +15,8 @@ install() {
   command -v mono >/dev/null || missing+=(mono-complete)
   command -v mariadbd >/dev/null || missing+=(mariadb-server)
   [ -n "$pg_bin" ] || missing+=(postgresql)
-  command -v xvfb-run >/dev/null || missing+=(xvfb xauth)
+  command -v xvfb-run >/dev/null || missing+=(xvfb)
+  command -v xauth >/dev/null || missing+=(xauth)
   command -v gcc >/dev/null || missing+=(gcc)
   if [ ${#missing[@]} -gt 0 ]; then
     apt-get update -qq
