@@ -17,13 +17,13 @@ using Xunit.Abstractions;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Runs the test collections in the order of their names: the LorreNia processes, which need the
-    /// INI file's port and the IPC channel, run before the in-process servers take them.
+    /// Runs the "LorreNia n ..." collections last, in the order of their names: the LorreNia processes,
+    /// which need the INI file's port and the IPC channel, run before the in-process servers take them.
     /// </summary>
     public class CollectionsByName : ITestCollectionOrderer
     {
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
-            testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
+            testCollections.OrderBy(c => c.DisplayName.StartsWith("LorreNia")).ThenBy(c => c.DisplayName, StringComparer.Ordinal);
     }
 
     /// <summary>The program's files and the means to reach its servers.</summary>
