@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using Dal;
@@ -26,20 +27,24 @@ namespace BackEnd.Tests.Dal
             Assert.Equal("Li Lei", TestDb.Scalar<string>("select CardUserName from carduserinfos where Id=@id", new { id }));
         }
 
+        /// <summary>Inserts two events into the empty AccessEvents table the connection has just made.</summary>
+        private static void AssertInsertReturnsAndSetsTheKey(IDbConnection conn, string createTable)
+        {
+            conn.Open();
+            conn.Execute(createTable);
+            conn.Insert(new AccessEvent { CardId = 1 });
+            var second = new AccessEvent { CardId = 2, DoorId = 3 };
+            Assert.Equal(2, conn.Insert(second));
+            Assert.Equal(2, second.Id);
+            Assert.Equal(3, conn.ExecuteScalar<int>("select DoorId from AccessEvents where Id = 2"));
+        }
+
         [Fact]
         public void Insert_ThroughSQLite_ReturnsTheNewKeyAndSetsIt()
         {
             string file = TestDb.TempFile(".db");
             using (var conn = new SQLiteConnection("Data Source=" + file))
-            {
-                conn.Open();
-                conn.Execute("create table AccessEvents (Id integer primary key autoincrement, EventId int, CardId int, OpenTime datetime, DoorId int, EventTypeId int, InOrOutTypeId int)");
-                conn.Insert(new AccessEvent { CardId = 1 });
-                var second = new AccessEvent { CardId = 2, DoorId = 3 };
-                Assert.Equal(2, conn.Insert(second));
-                Assert.Equal(2, second.Id);
-                Assert.Equal(3, conn.ExecuteScalar<int>("select DoorId from AccessEvents where Id = 2"));
-            }
+                AssertInsertReturnsAndSetsTheKey(conn, "create table AccessEvents (Id integer primary key autoincrement, EventId int, CardId int, OpenTime datetime, DoorId int, EventTypeId int, InOrOutTypeId int)");
             SQLiteConnection.ClearAllPools();
             File.Delete(file);
         }
@@ -48,15 +53,7 @@ namespace BackEnd.Tests.Dal
         public void Insert_ThroughPostgreSQL_ReturnsTheNewKeyAndSetsIt()
         {
             using (var conn = new NpgsqlConnection(ConfigurationManager.AppSettings["pgConn"]))
-            {
-                conn.Open();
-                conn.Execute("drop table if exists AccessEvents; create table AccessEvents (Id serial primary key, EventId int, CardId int, OpenTime timestamp, DoorId int, EventTypeId int, InOrOutTypeId int)");
-                conn.Insert(new AccessEvent { CardId = 1 });
-                var second = new AccessEvent { CardId = 2, EventTypeId = 4 };
-                Assert.Equal(2, conn.Insert(second));
-                Assert.Equal(2, second.Id);
-                Assert.Equal(4, conn.ExecuteScalar<int>("select EventTypeId from AccessEvents where Id = 2"));
-            }
+                AssertInsertReturnsAndSetsTheKey(conn, "drop table if exists AccessEvents; create table AccessEvents (Id serial primary key, EventId int, CardId int, OpenTime timestamp, DoorId int, EventTypeId int, InOrOutTypeId int)");
         }
 
         [Fact]
