@@ -48,6 +48,14 @@ namespace EntityModel
             get { return _ownerName; }
             set { _ownerName = value; }
         }
+        /// <summary>
+        /// The event queries select the owner name as carduserinfos.CardUserName; it is ownerName.
+        /// </summary>
+        public string CardUserName
+        {
+            get { return _ownerName; }
+            set { _ownerName = value; }
+        }
         private int inOrOutTypeId;
         public int InOrOutTypeId
         {

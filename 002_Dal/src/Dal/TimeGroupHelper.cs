@@ -23,7 +23,7 @@ namespace Dal
         {
             using (IDbConnection connection = OpenConnection())
             {
-                return connection.Get<TimeGroup>(timeGroup.GroupId);
+                return connection.QueryFirstOrDefault<TimeGroup>("SELECT * FROM timegroups WHERE GroupId=@GroupId", timeGroup);
             }
         }
 

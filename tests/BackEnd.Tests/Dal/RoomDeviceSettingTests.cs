@@ -104,7 +104,8 @@ namespace BackEnd.Tests.Dal
             helper.Insert(new TimeGroup { GroupId = 3, GroupName = "night", StartTime = "18:00", EndTime = "23:00" });
             var day = helper.GetList().Single(g => g.GroupId == 2);
             Assert.Equal(1, day.Friday);
-            Assert.Equal("day", helper.GetModel(new TimeGroup { GroupId = day.Id }).GroupName);
+            Assert.Equal("day", helper.GetModel(new TimeGroup { GroupId = 2 }).GroupName);
+            Assert.Null(helper.GetModel(new TimeGroup { GroupId = 1 }));
 
             day.EndTime = "17:00";
             Assert.True(helper.Update(day));
