@@ -19,6 +19,9 @@ namespace BackEnd.Tests.Dal
         private static void Event(int eventId, int cardId, int type, int day) =>
             new AccessEventHelper().Insert(new AccessEvent { EventId = eventId, CardId = cardId, EventTypeId = type, DoorId = 1, InOrOutTypeId = 1, OpenTime = new DateTime(2026, 12, day, 8, 0, 0) });
 
+        private static void Holder(int cardId, string name) =>
+            new CardInfoHelper().Insert(new CardInfo { CardId = cardId, CardUserId = new CardUserInfoHelper().Insert(new CardUserInfo { CardUserName = name }) });
+
         private static int[] Cards(System.Collections.Generic.IEnumerable<AccessEventEx> events) => events.Select(e => e.CardId).OrderBy(c => c).ToArray();
 
         private static string[] Owners(System.Collections.Generic.IEnumerable<AccessEventEx> events) => events.OrderBy(e => e.CardId).Select(e => e.ownerName).ToArray();
@@ -39,8 +42,7 @@ namespace BackEnd.Tests.Dal
         [Fact]
         public void AccessEventExHelper_JoinsHolders_CountsAndPages()
         {
-            int holder = new CardUserInfoHelper().Insert(new CardUserInfo { CardUserName = "Li Lei" });
-            new CardInfoHelper().Insert(new CardInfo { CardId = 1, CardUserId = holder });
+            Holder(1, "Li Lei");
             Event(100, 3, 1, 1);
             Event(101, 1, 2, 2);
             Event(102, 2, 1, 3);
@@ -64,8 +66,7 @@ namespace BackEnd.Tests.Dal
         [Fact]
         public void AccessEventExHelper_FiltersByCardEventTypeAndTimeSpan()
         {
-            int holder = new CardUserInfoHelper().Insert(new CardUserInfo { CardUserName = "Lin Xia" });
-            new CardInfoHelper().Insert(new CardInfo { CardId = 7, CardUserId = holder });
+            Holder(7, "Lin Xia");
             Event(1, 7, 1, 1);
             Event(2, 7, 2, 2);
             Event(3, 8, 1, 3);
