@@ -58,7 +58,7 @@ public class Database
         }
 
         if (csRoot[csRoot.Length - 1] == '\\')
-            csRoot.TrimEnd('\\');
+            csRoot = csRoot.TrimEnd('\\');
 
         string sFileNameDB = csRoot + @"\ADST2200_DB.dat";
         string sFileInfoDB = csRoot + @"\ADST2200_DB_Infos.dat";
@@ -85,6 +85,7 @@ public class Database
             }
             catch
             {
+                g_fsFPDB?.Close();
                 return DB_ERR_FILE_IO;
             }
         }
@@ -116,12 +117,22 @@ public class Database
             }
             catch
             {
+                g_fsFPDB.Close();
+                g_fsFPValid?.Close();
                 return DB_ERR_FILE_IO;
             }
         }
         else
         {
-            g_fsFPValid = new FileStream(sFileInfoDB, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            try
+            {
+                g_fsFPValid = new FileStream(sFileInfoDB, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            }
+            catch
+            {
+                g_fsFPDB.Close();
+                return DB_ERR_FILE_IO;
+            }
         }
 
         // Memory buffer 생성
@@ -357,17 +368,21 @@ public class Database
         Array.Copy(p_pTemplate, 0, g_pFpDatas, p_nPos * SDB_TEMPLATE_SIZE, SDB_TEMPLATE_SIZE);
 
         // The flag is set in memory before either file write. The data is saved before the flag,
-        // so the file never flags a slot whose template has not been written.
+        // so the file never flags a slot whose template has not been written; a failed write
+        // restores the flag, so memory does not claim an enrolment the file never received.
+        byte bOldInfo = g_pInfos[p_nPos];
         g_pInfos[p_nPos] = 0x01;
         nRet = SDB_SaveData(p_nPos);
         if (nRet != DB_OK)
         {
+            g_pInfos[p_nPos] = bOldInfo;
             return nRet;
         }
         nRet = SDB_SaveInfo(p_nPos);
 
         if (nRet != DB_OK)
         {
+            g_pInfos[p_nPos] = bOldInfo;
             return nRet;
         }
         return DB_OK;

@@ -18,6 +18,7 @@ namespace LorreNia
     public class HttpsServers
     {
         public static ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        /// <summary>Replies waiting for their request URL; code that adds or takes one locks the dictionary.</summary>
         public static Dictionary<string, Queue<string>> SendToJsMsg = new Dictionary<string, Queue<string>>();
 
 
@@ -379,6 +380,7 @@ namespace LorreNia
                     DealMasg(request.Url.ToString(), returnStr, request, response);
                 }
 
+               lock (SendToJsMsg)
                if(SendToJsMsg.ContainsKey(request.Url.ToString()))
                 {
                     Queue<string> RequestUrl = SendToJsMsg[request.Url.ToString()];

@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using LorreNia;
+using LorreNia.IPC;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
 {
-    /// <summary>HttpsServers in the test process: its servers keep their ports until the process ends.</summary>
+    /// <summary>
+    /// HttpsServers and the IPC RemoteObject in the test process: the servers keep their ports until
+    /// the process ends.
+    /// </summary>
     [Collection("LorreNia 2 in process")]
     public class InProcessTests
     {
@@ -42,7 +48,32 @@ namespace BackEnd.Tests
             Assert.Equal("Welcome to use the https lorrenia", LorreNiaHost.Request("GET", root + "reply").Body);
             Assert.Equal("Welcome to use the https lorrenia", LorreNiaHost.Request("GET", root + "card?id=7").Body);
             Assert.Equal("Welcome to use the https lorrenia", LorreNiaHost.Request("POST", root + "post", "{\"id\":7}").Body);
-            Assert.Equal(new[] { root + "reply /reply", root + "reply /reply", root + "card?id=7 /card?id=7" }, received);
+
+            // A reply queued under the dictionary's lock reaches the request that waited for it.
+            Task<(int Status, string Body)> waiting;
+            lock (HttpsServers.SendToJsMsg)
+            {
+                waiting = Task.Run(() => LorreNiaHost.Request("GET", root + "late"));
+                Thread.Sleep(2000);
+                HttpsServers.SendToJsMsg[root + "late"] = new Queue<string>(new[] { "late answer" });
+            }
+            Assert.Equal("late answer", waiting.Result.Body);
+            Assert.Equal(new[] { root + "reply /reply", root + "reply /reply", root + "card?id=7 /card?id=7", root + "late /late" }, received);
+        }
+
+        [Fact]
+        public void RemoteObject_KeepsEveryMessageThatClientsSendAtOnce()
+        {
+            RemoteObject.qMessage = null;
+            try
+            {
+                Parallel.For(0, 8, client => { for (int i = 0; i < 20000; i++) new RemoteObject().SendMessage(client + " " + i); });
+                Assert.Equal(160000, RemoteObject.qMessage.Distinct().Count());
+            }
+            finally
+            {
+                RemoteObject.qMessage = null;
+            }
         }
     }
 }

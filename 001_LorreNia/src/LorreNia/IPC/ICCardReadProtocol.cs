@@ -38,7 +38,8 @@ namespace LorreNia.IPC
                 {
                     if (_q.Count > 0)
                     {
-                        string response = _q.Dequeue();
+                        string response;
+                        lock (RemoteObject.qLock) response = _q.Dequeue();
                         if (data != null)
                         {
                             data(response);//回调到调用类
@@ -54,13 +55,18 @@ namespace LorreNia.IPC
     public class RemoteObject : MarshalByRefObject
     {
         public static Queue<string> qMessage { set; get; }
+        /// <summary>Taken to create, fill or empty qMessage: the remoting threads and the server loop share it.</summary>
+        internal static readonly object qLock = new object();
         public string SendMessage(string message)
         {
-            if (qMessage == null)
+            lock (qLock)
             {
-                qMessage = new Queue<string>();
+                if (qMessage == null)
+                {
+                    qMessage = new Queue<string>();
+                }
+                qMessage.Enqueue(message);
             }
-            qMessage.Enqueue(message);
             return message;
         }
     }
