@@ -8,11 +8,10 @@ public class SqlServerAdapter : ISqlAdapter
 {
     public int Insert(IDbConnection connection, IDbTransaction transaction, int? commandTimeout, string tableName, string columnList, string parameterList, IEnumerable<PropertyInfo> keyProperties, object entityToInsert)
     {
-        var cmd = $"insert into {tableName} ({columnList}) values ({parameterList})";
-        connection.Execute(cmd, entityToInsert, transaction, commandTimeout);
-        // Runs on the same connection and transaction straight after the insert, so the identity
-        // read belongs to this session.
-        var r = connection.Query("select @@IDENTITY id", transaction: transaction, commandTimeout: commandTimeout);
+        // SCOPE_IDENTITY() in the insert's own batch gives this row's identity, not one that a
+        // trigger made in another table.
+        var cmd = $"insert into {tableName} ({columnList}) values ({parameterList});select SCOPE_IDENTITY() id";
+        var r = connection.Query(cmd, entityToInsert, transaction, commandTimeout: commandTimeout);
         int id = (int)r.First().id;
         // Only the first key property receives the new id.
         if (keyProperties.Any()) keyProperties.First().SetValue(entityToInsert, id, null);

@@ -122,6 +122,9 @@ namespace Dal
                         QuerySQL.Append(" AND accessevents.EventTypeId = @EventTypeId ");
                     }
                 }
+                parameters.Add("PageStart", PageCount * (CurrentIndex - 1));
+                parameters.Add("PageCount", PageCount);
+                QuerySQL.Append(" ORDER BY  CardId  asc LIMIT @PageStart,@PageCount ");
                 return conn.Query<AccessEventEx>(QuerySQL.ToString(), parameters);
             }
         }
@@ -138,7 +141,11 @@ namespace Dal
                 {
                     QuerySQL.Append(" WHERE accessevents.EventTypeId = @EventTypeId ");
                 }
-                return conn.Query<AccessEventEx>(QuerySQL.ToString(), cveModel);
+                DynamicParameters parameters = new DynamicParameters(cveModel);
+                parameters.Add("PageStart", PageCount * (CurrentIndex - 1));
+                parameters.Add("PageCount", PageCount);
+                QuerySQL.Append(" ORDER BY  CardId  asc LIMIT @PageStart,@PageCount ");
+                return conn.Query<AccessEventEx>(QuerySQL.ToString(), parameters);
             }
         }
         //通过时间查询事件类型
@@ -158,6 +165,9 @@ namespace Dal
                 {
                     QuerySQL.Append(" AND accessevents.EventTypeId = @EventTypeId ");
                 }
+                parameters.Add("PageStart", PageCount * (CurrentIndex - 1));
+                parameters.Add("PageCount", PageCount);
+                QuerySQL.Append(" ORDER BY  CardId  asc LIMIT @PageStart,@PageCount ");
                 return conn.Query<AccessEventEx>(QuerySQL.ToString(), parameters);
             }
         }

@@ -82,7 +82,7 @@ namespace Dal
         /// 修改
         /// </summary>
         /// <returns></returns>
-        public int Update(CardInfo icCardInfo)
+        public int Update(CardInfo icCardInfo, bool widenDoorId = true)
         {
             int result = 0;
             try
@@ -95,10 +95,12 @@ namespace Dal
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception ex) when (widenDoorId)
             {
+                // DoorId may be too long for its column: it is widened to Text and the update
+                // tried once more, and a second failure reaches the caller.
                 int i = UpdateDoorType();
-                result = Update(icCardInfo);
+                result = Update(icCardInfo, false);
             }
             return result;
         }

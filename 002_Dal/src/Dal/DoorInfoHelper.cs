@@ -178,7 +178,7 @@ namespace Dal
             }
             catch (Exception)
             {
-                
+                throw;
             }
             finally
             {
@@ -186,9 +186,9 @@ namespace Dal
                 {
                     readObj.Close();
                 }
+                insc.Connection?.Close();
+                insc.Dispose();
             }
-            // Any failure above is swallowed, and the caller gets whatever was collected before
-            // it, often an empty list.
             return lDoor;//返回可分配空间点值列表
         }
 

@@ -87,7 +87,7 @@ namespace Dal
             using (IDbConnection connection = OpenConnection())
             {
                 string strsql = "SELECT * FROM roominfos WHERE UC=@UC";
-                return connection.Query<RoomInfo>(strsql, new { UC = id }).ToList()[0];
+                return connection.Query<RoomInfo>(strsql, new { UC = id }).FirstOrDefault();
             }
         }
 
@@ -231,9 +231,25 @@ namespace Dal
                     }
                     else
                     {
+                        string where = " WHERE ";
+                        if (cveModel.RR.Length > 0)
+                        {
+                            strSql.Append(where + "roominfos.RR like @RR ");
+                            where = " AND ";
+                        }
+                        if (cveModel.FF.Length > 0)
+                        {
+                            strSql.Append(where + "roominfos.FF like @FF ");
+                            where = " AND ";
+                        }
+                        if (cveModel.II.Length > 0)
+                        {
+                            strSql.Append(where + "roominfos.II like @II ");
+                            where = " AND ";
+                        }
                         if (cveModel.UC != 0)
                         {
-                            strSql.Append(" WHERE roominfos.UC = @UC ");
+                            strSql.Append(where + "roominfos.UC = @UC ");
                         }
                     }
                 }

@@ -67,7 +67,7 @@ namespace Dal
             using (IDbConnection connection = OpenConnection())
             {
                 string strsql = @"SELECT * FROM userinfos where userinfos.RoleId =@RoleId";
-                return connection.Query<UserInfo>(strsql, new { RoleId = RoleId }).SingleOrDefault();
+                return connection.Query<UserInfo>(strsql, new { RoleId = RoleId }).FirstOrDefault();
             }
         }
 

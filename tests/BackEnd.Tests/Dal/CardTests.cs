@@ -57,6 +57,11 @@ namespace BackEnd.Tests.Dal
             Assert.Equal(1, helper.Update(card));
             Assert.Equal(card.DoorId, helper.GetModel(30).DoorId);
             Assert.Equal("text", TestDb.Scalar<string>("select data_type from information_schema.columns where table_schema='acs' and table_name='cardinfos' and column_name='DoorId'"));
+
+            string stored = card.DoorId;
+            card.DoorId = string.Join(",", Enumerable.Repeat("8", 35000));
+            Assert.ThrowsAny<Exception>(() => helper.Update(card));
+            Assert.Equal(stored, helper.GetModel(30).DoorId);
         }
 
         [Fact]

@@ -127,6 +127,10 @@ namespace BackEnd.Tests.Dal
             Assert.Equal(new[] { 1, 2 }, doors.GetListByCid(new DoorInfo { ControllerId = 5 }).Select(d => d.Id));
             Assert.Equal(new[] { 4 }, doors.GetModelByCid(new DoorInfo { ControllerId = 6 }).Select(d => d.Id));
             Assert.Equal(new[] { 4 }, doors.GetDoorList(new DoorInfo(), 2, 2).Select(d => d.Id));
+            const string connections = "select count(*) from information_schema.processlist";
+            long open = TestDb.Scalar<long>(connections);
+            for (int i = 0; i < 20; i++) doors.GetListFreeDoorId();
+            Assert.InRange(TestDb.Scalar<long>(connections), 0, open);
             Assert.Equal(new long[] { 3 }, doors.GetListFreeDoorId());
 
             Assert.True(doors.Delete(new DoorInfo { Id = 4 }));

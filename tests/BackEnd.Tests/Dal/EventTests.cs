@@ -82,12 +82,15 @@ namespace BackEnd.Tests.Dal
             Assert.Empty(helper.CheckEventListAddTime(new AccessEventEx { CardId = 7, EventTypeId = 1 }, 10, 1, from, to));
             Assert.Equal(new[] { 7, 8 }, Cards(helper.CheckEventListAddTime(new AccessEventEx { CardId = -1 }, 10, 1, from, to)));
             Assert.Equal(new[] { "Lin Xia", null }, Owners(helper.CheckEventListAddTime(new AccessEventEx { CardId = -1 }, 10, 1, from, to)));
+            Assert.Equal(new[] { 8 }, Cards(helper.CheckEventListAddTime(new AccessEventEx { CardId = -1 }, 1, 2, from, to)));
 
             Assert.Equal(new[] { 7, 7, 8 }, Cards(helper.CheckEventList2(new AccessEventEx { EventTypeId = 1 }, 10, 1)));
             Assert.Equal(new[] { "Lin Xia", "Lin Xia", null }, Owners(helper.CheckEventList2(new AccessEventEx { EventTypeId = 1 }, 10, 1)));
             Assert.Equal(4, helper.CheckEventList2(new AccessEventEx(), 10, 1).Count());
+            Assert.Equal(new[] { 8 }, Cards(helper.CheckEventList2(new AccessEventEx { EventTypeId = 1 }, 2, 2)));
             Assert.Equal(new[] { 8 }, Cards(helper.CheckEventListAddTime2(new AccessEventEx { EventTypeId = 1 }, 10, 1, from, to)));
             Assert.Equal(2, helper.CheckEventListAddTime2(new AccessEventEx(), 10, 1, from, to).Count());
+            Assert.Equal(new[] { 7 }, Cards(helper.CheckEventListAddTime2(new AccessEventEx(), 1, 1, from, to)));
             Assert.Equal(new[] { "Lin Xia", null }, Owners(helper.CheckEventListAddTime2(new AccessEventEx(), 10, 1, from, to)));
         }
     }

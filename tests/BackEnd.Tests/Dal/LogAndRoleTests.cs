@@ -111,6 +111,7 @@ namespace BackEnd.Tests.Dal
             Assert.Empty(helper.Login(new UserInfo { UserName = "user0", UserPassword = "bad" }));
             Assert.Equal("user0", helper.GetModel(user.Id).UserName);
             Assert.Equal(user.Id, helper.GetModelByRoleId(role).Id);
+            Assert.Equal("0", helper.GetModelByRoleId(0).RoleId);
             Assert.Equal("admin", helper.GetList().Single(u => u.Id == user.Id).RoleName);
 
             user.UserPassword = "new";

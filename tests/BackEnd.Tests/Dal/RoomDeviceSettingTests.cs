@@ -54,6 +54,8 @@ namespace BackEnd.Tests.Dal
             Assert.Equal(new[] { 3 }, query(Room(0, "", "002", "03", "05", "06")));
             Assert.Equal(new[] { 1 }, query(Room(1, "", "002", "", "", "")));
             Assert.Equal(new[] { 2 }, query(Room(2, "", "", "", "", "")));
+            Assert.Equal(new[] { 3 }, query(Room(0, "", "", "03", "", "06")));
+            Assert.Equal(new[] { 1 }, query(Room(1, "", "", "03", "04", "")));
         }
 
         [Fact]
