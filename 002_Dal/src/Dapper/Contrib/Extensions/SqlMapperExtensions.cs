@@ -14,7 +14,7 @@ namespace Dapper.Contrib.Extensions
     {
         private static readonly Dictionary<string, ISqlAdapter> Adapters = new Dictionary<string, ISqlAdapter>
         {
-            { "MySqlConnection", new MySqlAdaper() },
+            { "MySqlConnection", new MySqlAdapter() },
             { "SQLiteConnection", new SQLiteAdapter() },
             { "NpgsqlConnection", new PostgresAdapter() },
             { "SqlConnection", new SqlServerAdapter() },

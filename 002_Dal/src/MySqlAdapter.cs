@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Dapper;
 
-    public class MySqlAdaper : ISqlAdapter
+    public class MySqlAdapter : ISqlAdapter
     {
         public int Insert(IDbConnection connection, IDbTransaction transaction, int? commandTimeout, string tableName, string columnList, string parameterList, IEnumerable<PropertyInfo> keyProperties, object entityToInsert)
         {
