@@ -30,56 +30,56 @@ namespace EntityModel
             set { _communityId = value; }
         }
 
-        private string vvRegion;
+        private string _DD;
         /// <summary>
-        /// The public name DD wraps the field vvRegion. Serializers and mappers see DD, so renaming
+        /// The public name DD wraps the field _DD. Serializers and mappers see DD, so renaming
         /// the property changes the wire or column name even when the field stays.
         /// </summary>
         public string DD
         {
-            get { return vvRegion; }
-            set { vvRegion = value; }
+            get { return _DD; }
+            set { _DD = value; }
         }
 
-        private string vvBuilding;
+        private string _BBB;
         public string BBB
         {
-            get { return vvBuilding; }
-            set { vvBuilding = value; }
+            get { return _BBB; }
+            set { _BBB = value; }
         }
 
-        private string vvRoomNo;
+        private string _RR;
         public string RR
         {
-            get { return vvRoomNo; }
-            set { vvRoomNo = value; }
+            get { return _RR; }
+            set { _RR = value; }
         }
 
-        private string vvFirstFloor;
+        private string _FF;
         public string FF
         {
-            get { return vvFirstFloor; }
-            set { vvFirstFloor = value; }
+            get { return _FF; }
+            set { _FF = value; }
         }
-        private string vvInfoCode;
+        private string _II;
         public string II
         {
-            get { return vvInfoCode; }
-            set { vvInfoCode = value; }
+            get { return _II; }
+            set { _II = value; }
         }
 
-        private string vvName;
+        private string _NN;
         public string NN
         {
-            get { return vvName; }
-            set { vvName = value; }
+            get { return _NN; }
+            set { _NN = value; }
         }
 
-        private string vvUnitCode;
+        private string _UC;
         public string UC
         {
-            get { return vvUnitCode; }
-            set { vvUnitCode = value; }
+            get { return _UC; }
+            set { _UC = value; }
         }
 
         private string _IPAddress;
@@ -114,47 +114,47 @@ namespace EntityModel
         /// This is an int rather than a bool, so values other than 0 and 1 can be stored. The
         /// meaning of each value is set by the code that reads it.
         /// </summary>
-        private int vvbIsUse;
+        private int _IsUse;
         public int IsUse
         {
-            get { return vvbIsUse; }
-            set { vvbIsUse = value; }
+            get { return _IsUse; }
+            set { _IsUse = value; }
         }
 
         /// <summary>
         /// DateTime is a value type, so a device that has never synced holds DateTime.MinValue
         /// here, not null.
         /// </summary>
-        private DateTime vvFaceSyncDatetime;
+        private DateTime _FaceSyncDatetime;
         public DateTime FaceSyncDatetime
         {
-            get { return vvFaceSyncDatetime; }
-            set { vvFaceSyncDatetime = value; }
+            get { return _FaceSyncDatetime; }
+            set { _FaceSyncDatetime = value; }
         }
 
-        private DateTime vvFingerSyncDatetime;
+        private DateTime _FingerSyncDatetime;
         public DateTime FingerSyncDatetime
         {
-            get { return vvFingerSyncDatetime; }
-            set { vvFingerSyncDatetime = value; }
+            get { return _FingerSyncDatetime; }
+            set { _FingerSyncDatetime = value; }
         }
 
         /// <summary>
         /// The sync status is free text. Writers and readers must agree on the exact strings,
         /// because nothing here restricts them.
         /// </summary>
-        private string vvFaceSyncStatus;
+        private string _FaceSyncStatus;
         public string FaceSyncStatus
         {
-            get { return vvFaceSyncStatus; }
-            set { vvFaceSyncStatus = value; }
+            get { return _FaceSyncStatus; }
+            set { _FaceSyncStatus = value; }
         }
 
-        private string vvFingerSyncStatus;
+        private string _FingerSyncStatus;
         public string FingerSyncStatus
         {
-            get { return vvFingerSyncStatus; }
-            set { vvFingerSyncStatus = value; }
+            get { return _FingerSyncStatus; }
+            set { _FingerSyncStatus = value; }
         }
         #endregion
     }

@@ -16,11 +16,11 @@ namespace EntityModel
             set { _ID = value; }
         }
 
-        private int vvControllerId;
+        private int _ControllerId;
         public int ControllerId
         {
-            get { return vvControllerId; }
-            set { vvControllerId = value; }
+            get { return _ControllerId; }
+            set { _ControllerId = value; }
         }
 
         /// <summary>
@@ -109,25 +109,25 @@ namespace EntityModel
         /// InOrOut is an int with no constraint, so the direction codes are defined by whatever
         /// writes it.
         /// </summary>
-        private int vvInOrOut;
+        private int _InOrOut;
         public int InOrOut
         {
-            get { return vvInOrOut; }
-            set { vvInOrOut = value; }
+            get { return _InOrOut; }
+            set { _InOrOut = value; }
         }
 
-        private string vvOpenPassword;
+        private string _OpenPassword;
         public string OpenPassword
         {
-            get { return vvOpenPassword; }
-            set { vvOpenPassword = value; }
+            get { return _OpenPassword; }
+            set { _OpenPassword = value; }
         }
 
-        private byte vvCardInterval;
+        private byte _CardInterval;
         public byte CardInterval
         {
-            get { return vvCardInterval; }
-            set { vvCardInterval = value; }
+            get { return _CardInterval; }
+            set { _CardInterval = value; }
         }
     }
 }

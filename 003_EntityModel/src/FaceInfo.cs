@@ -8,18 +8,18 @@ namespace EntityModel
     /// </summary>
     public class FaceInfo
     {
-        private int vvFaceInfoID;
+        private int _FaceInfoID;
         public int FaceInfoID
         {
-            get { return vvFaceInfoID; }
-            set { vvFaceInfoID = value; }
+            get { return _FaceInfoID; }
+            set { _FaceInfoID = value; }
         }
 
-        private int vvSerialNumber;
+        private int _SerialNumber;
         public int SerialNumber
         {
-            get { return vvSerialNumber; }
-            set { vvSerialNumber = value; }
+            get { return _SerialNumber; }
+            set { _SerialNumber = value; }
         }
 
         private int _CardUserInfosId;
@@ -33,11 +33,11 @@ namespace EntityModel
         /// FaceObject is typed object, so the template's actual type is decided by the producer.
         /// Consumers must cast it and be ready for null.
         /// </summary>
-        private object vvFaceObject;
+        private object _FaceObject;
         public object FaceObject
         {
-            get { return vvFaceObject; }
-            set { vvFaceObject = value; }
+            get { return _FaceObject; }
+            set { _FaceObject = value; }
         }
 
         /// <summary>
@@ -50,39 +50,39 @@ namespace EntityModel
             set { _FcDateTime = value; }
         }
 
-        private int vvIsUse;
+        private int _IsUse;
         public int IsUse
         {
-            get { return vvIsUse; }
-            set { vvIsUse = value; }
+            get { return _IsUse; }
+            set { _IsUse = value; }
         }
 
-        private int vvRiserIndexs;
+        private int _RiserIndexs;
         public int RiserIndexs
         {
-            get { return vvRiserIndexs; }
-            set { vvRiserIndexs = value; }
+            get { return _RiserIndexs; }
+            set { _RiserIndexs = value; }
         }
 
-        private string vvRiserNumber;
+        private string _RiserNumber;
         public string RiserNumber
         {
-            get { return vvRiserNumber; }
-            set { vvRiserNumber = value; }
+            get { return _RiserNumber; }
+            set { _RiserNumber = value; }
         }
 
-        private int vvff;
+        private int _ff;
         public int ff
         {
-            get { return vvff; }
-            set { vvff = value; }
+            get { return _ff; }
+            set { _ff = value; }
         }
 
-        private int vvii;
+        private int _ii;
         public int ii
         {
-            get { return vvii; }
-            set { vvii = value; }
+            get { return _ii; }
+            set { _ii = value; }
         }
     }
 }

@@ -8,18 +8,18 @@ namespace EntityModel
     /// </summary>
     public class FingerInfo
     {
-        private int vvFingerInfoID;
+        private int _FingerInfoID;
         public int FingerInfoID
         {
-            get { return vvFingerInfoID; }
-            set { vvFingerInfoID = value; }
+            get { return _FingerInfoID; }
+            set { _FingerInfoID = value; }
         }
 
-        private int vvSerialNumber;
+        private int _SerialNumber;
         public int SerialNumber
         {
-            get { return vvSerialNumber; }
-            set { vvSerialNumber = value; }
+            get { return _SerialNumber; }
+            set { _SerialNumber = value; }
         }
 
         private int _CardUserInfosId;
@@ -33,60 +33,60 @@ namespace EntityModel
         /// The template is untyped, so callers must know its runtime type before casting, and null
         /// is possible.
         /// </summary>
-        private object vvFingerObject;
+        private object _FingerObject;
         public object FingerObject
         {
-            get { return vvFingerObject; }
-            set { vvFingerObject = value; }
+            get { return _FingerObject; }
+            set { _FingerObject = value; }
         }
 
         /// <summary>
         /// Defaults to DateTime.MinValue until it is assigned.
         /// </summary>
-        private DateTime vvFpDateTime;
+        private DateTime _FpDateTime;
         public DateTime FpDateTime
         {
-            get { return vvFpDateTime; }
-            set { vvFpDateTime = value; }
+            get { return _FpDateTime; }
+            set { _FpDateTime = value; }
         }
 
         /// <summary>
         /// This is an int flag with no range check. Its values are defined by the code that reads
         /// it.
         /// </summary>
-        private int vvIsUse;
+        private int _IsUse;
         public int IsUse
         {
-            get { return vvIsUse; }
-            set { vvIsUse = value; }
+            get { return _IsUse; }
+            set { _IsUse = value; }
         }
 
-        private int vvRiserIndexs;
+        private int _RiserIndexs;
         public int RiserIndexs
         {
-            get { return vvRiserIndexs; }
-            set { vvRiserIndexs = value; }
+            get { return _RiserIndexs; }
+            set { _RiserIndexs = value; }
         }
 
-        private string vvRiserNumber;
+        private string _RiserNumber;
         public string RiserNumber
         {
-            get { return vvRiserNumber; }
-            set { vvRiserNumber = value; }
+            get { return _RiserNumber; }
+            set { _RiserNumber = value; }
         }
 
-        private int vvff;
+        private int _ff;
         public int ff
         {
-            get { return vvff; }
-            set { vvff = value; }
+            get { return _ff; }
+            set { _ff = value; }
         }
 
-        private int vvii;
+        private int _ii;
         public int ii
         {
-            get { return vvii; }
-            set { vvii = value; }
+            get { return _ii; }
+            set { _ii = value; }
         }
     }
 }

@@ -13,25 +13,25 @@ namespace EntityModel.JsonModel
         public string BizType = "Blackist";
         public string SubMsgType = "Upgrade";
 
-        private int vvPacketNo;
+        private int _PacketNo;
         public int PacketNo
         {
-            get { return vvPacketNo; }
-            set { vvPacketNo = value; }
+            get { return _PacketNo; }
+            set { _PacketNo = value; }
         }
 
-        private string vvDirectory;
+        private string _Directory;
         public string Directory
         {
-            get { return vvDirectory; }
-            set { vvDirectory = value; }
+            get { return _Directory; }
+            set { _Directory = value; }
         }
 
-        private blackListVerInfo vvVerInfo;
+        private blackListVerInfo _VerInfo;
         public blackListVerInfo VerInfo
         {
-            get { return vvVerInfo; }
-            set { vvVerInfo = value; }
+            get { return _VerInfo; }
+            set { _VerInfo = value; }
         }
     }
 }

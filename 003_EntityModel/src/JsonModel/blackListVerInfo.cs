@@ -6,25 +6,25 @@ namespace EntityModel.JsonModel
     /// </summary>
     public class blackListVerInfo
     {
-        private string vvBlacklistVer;
+        private string _BlacklistVer;
         public string BlacklistVer
         {
-            get { return vvBlacklistVer; }
-            set { vvBlacklistVer = value; }
+            get { return _BlacklistVer; }
+            set { _BlacklistVer = value; }
         }
 
-        private string vvCreateTime;
+        private string _CreateTime;
         public string CreateTime
         {
-            get { return vvCreateTime; }
-            set { vvCreateTime = value; }
+            get { return _CreateTime; }
+            set { _CreateTime = value; }
         }
 
-        private string vvLastModifyTime;
+        private string _LastModifyTime;
         public string LastModifyTime
         {
-            get { return vvLastModifyTime; }
-            set { vvLastModifyTime = value; }
+            get { return _LastModifyTime; }
+            set { _LastModifyTime = value; }
         }
     }
 }
