@@ -64,7 +64,6 @@ public class Database
         string sFileInfoDB = csRoot + @"\ADST2200_DB_Infos.dat";
 
         // 파일이 폴더에 없을 때 새로 만든다.
-        int nTmpSize = SDB_TEMPLATE_SIZE;
         byte[] baTmpBuff;
         if (!Directory.Exists(csRoot))
             Directory.CreateDirectory(csRoot);
@@ -78,9 +77,9 @@ public class Database
             try
             {
                 g_fsFPDB = new FileStream(sFileNameDB, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                for (int i = 0; i < (1000); i++)
+                for (int i = 0; i < 1000; i++)
                 {
-                    g_fsFPDB.Write(baTmpBuff, 0, (int)nTmpSize * 100);
+                    g_fsFPDB.Write(baTmpBuff, 0, SDB_TEMPLATE_SIZE * 100);
                 }
             }
             catch
@@ -110,7 +109,7 @@ public class Database
                 g_fsFPValid = new FileStream(sFileInfoDB, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                 // The info file is zero-filled to 25000 * 4 = 100000 bytes, one byte per slot, so
                 // every slot starts out empty.
-                for (int i = 0; i < (25000); i++)
+                for (int i = 0; i < 25000; i++)
                 {
                     g_fsFPValid.Write(baTmpBuff, 0, 4);
                 }
@@ -153,7 +152,7 @@ public class Database
 
         // A short read of either file, such as a truncated file, is reported as DB_ERR_FILE_IO,
         // leaving the memory image only partly loaded.
-        if (g_fsFPDB.Read(g_pFpDatas, 0, 57000000) == 57000000 && g_fsFPValid.Read(g_pInfos, 0, (int)SDB_REG_MAX) == (int)SDB_REG_MAX)
+        if (g_fsFPDB.Read(g_pFpDatas, 0, 57000000) == 57000000 && g_fsFPValid.Read(g_pInfos, 0, SDB_REG_MAX) == SDB_REG_MAX)
             return DB_OK;
         else
             return DB_ERR_FILE_IO;
@@ -236,7 +235,7 @@ public class Database
         try
         {
             // Writes only this slot's 570 bytes, at the same offset in the file as in memory.
-            g_fsFPDB.Seek((int)(SDB_TEMPLATE_SIZE * p_nPos), SeekOrigin.Begin);
+            g_fsFPDB.Seek(SDB_TEMPLATE_SIZE * p_nPos, SeekOrigin.Begin);
             g_fsFPDB.Write(g_pFpDatas, SDB_TEMPLATE_SIZE * p_nPos, SDB_TEMPLATE_SIZE);
         }
         catch
@@ -258,7 +257,7 @@ public class Database
         try
         {
             // The info file has one byte per slot, so the file offset equals the slot index.
-            g_fsFPValid.Seek((int)p_nPos, SeekOrigin.Begin);
+            g_fsFPValid.Seek(p_nPos, SeekOrigin.Begin);
             g_fsFPValid.Write(g_pInfos, p_nPos, 1);
         }
         catch
@@ -316,11 +315,11 @@ public class Database
         try
         {
             g_fsFPValid.Seek(0, SeekOrigin.Begin);
-            g_fsFPValid.Write(g_pInfos, 0, (int)SDB_REG_MAX);
+            g_fsFPValid.Write(g_pInfos, 0, SDB_REG_MAX);
         }
         catch
         {
-            Array.Copy(g_pBackup, g_pInfos, (int)SDB_REG_MAX);
+            Array.Copy(g_pBackup, g_pInfos, SDB_REG_MAX);
             return DB_ERR_FILE_IO;
         }
 
@@ -421,7 +420,7 @@ public class Database
         int nMatchedPos = 0;
 
         // Search DB
-        ret = ADST2200_DEF.ADST2200_Search(ref p_pTemplate[0], ref g_pFpDatas[0], (int)SDB_REG_MAX, ref g_pInfos[0], ref nMatchedPos, ref p_pnLearn, p_nSecLevel);
+        ret = ADST2200_DEF.ADST2200_Search(ref p_pTemplate[0], ref g_pFpDatas[0], SDB_REG_MAX, ref g_pInfos[0], ref nMatchedPos, ref p_pnLearn, p_nSecLevel);
         if (ret != ADST2200_DEF.ERR_SUCCESS)
         {
             return false;
