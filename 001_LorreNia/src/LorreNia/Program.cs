@@ -53,17 +53,16 @@ namespace LorreNia
                     {
                         if (lanN.Length > 0)
                         {
-                            upLagSF2(lanN);
-                            String already_running = language.look("mainform.text.already.running");
+                            UpdateLanguage(lanN);
                         }
                         else
                         {
-                            upLagSF2("简体中文");
+                            UpdateLanguage("简体中文");
                         }
                     }
                     else
                     {
-                        upLagSF2("简体中文");
+                        UpdateLanguage("简体中文");
 
 
                     }
@@ -76,7 +75,7 @@ namespace LorreNia
                 log.Error(str);
             }
         }
-        public static void upLagSF2(String languageStr)
+        public static void UpdateLanguage(String languageStr)
         {
             //加载多语言文件监听
             for (int i = 0; i < 12; i++)

@@ -54,7 +54,7 @@ namespace BackEnd.Tests
         /// <summary>
         /// BackEnd.Tests.exe's entry, for a test that starts it as a child process: there
         /// Application.StartupPath is this folder, where LorreNia's language files are copied. It prints
-        /// the saved language, then for each argument selects that language through Program.upLagSF2 and
+        /// the saved language, then for each argument selects that language through Program.UpdateLanguage and
         /// prints the language's file name and its two "already running" texts.
         /// </summary>
         public static void Main(string[] args)
@@ -66,7 +66,7 @@ namespace BackEnd.Tests
             language.readLanguageType(folder + "config.txt");
             foreach (string name in args)
             {
-                global::LorreNia.Program.upLagSF2(name);
+                global::LorreNia.Program.UpdateLanguage(name);
                 Console.WriteLine(global::LorreNia.Program.languageTypeNew + " " + language.look("mainform.text.already.running") + " " + language.look("mainform.text.already.running.waring"));
             }
         }
