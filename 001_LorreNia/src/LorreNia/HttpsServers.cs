@@ -126,10 +126,9 @@ namespace LorreNia
                 {
                     String defaultHtml = "<html> <head><title>HttpsServer</title></head> <body><h2>HttpsServer</h2><p>Welcome to use the https lorrenia!</p></body></html>";
                
-                    string resp = defaultHtml;
                     ctx.Response.StatusCode = 200;
                     ctx.Response.ContentType = "text/html";
-                    await ctx.Response.SendAsync(resp);
+                    await ctx.Response.SendAsync(defaultHtml);
 
                 }
                 else if (ctx.Request.Url.WithoutQuery.Equals("/getLocalMacInfo"))
@@ -140,10 +139,9 @@ namespace LorreNia
 
                     String cpName = Card.Utils.ToJson(webSocketModel);
                     log.Info("回复服务器消息：" + cpName);
-                    string resp = cpName;
                     ctx.Response.StatusCode = 200;
                     ctx.Response.ContentType = "application/json";
-                    await ctx.Response.SendAsync(resp);
+                    await ctx.Response.SendAsync(cpName);
                 }
                 else
                 {
@@ -207,8 +205,7 @@ namespace LorreNia
         private bool InstallCACert(string port)
         {
             string certPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "localhost.pfx");
-            System.Security.Cryptography.X509Certificates.X509KeyStorageFlags x509KeyStorageFlag = X509KeyStorageFlags.MachineKeySet;
-           var c = new System.Security.Cryptography.X509Certificates.X509Certificate2(certPath, "<PFX_PASSWORD>", x509KeyStorageFlag);
+           var c = new X509Certificate2(certPath, "<PFX_PASSWORD>", X509KeyStorageFlags.MachineKeySet);
 
             //specifies the StoreLocation value.
             X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
@@ -234,8 +231,7 @@ namespace LorreNia
         private bool RemoveCACert(string port)
         {
             string certPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "localhost.pfx");
-            System.Security.Cryptography.X509Certificates.X509KeyStorageFlags x509KeyStorageFlag = X509KeyStorageFlags.MachineKeySet;
-            X509Certificate2 c = new X509Certificate2(certPath, "<PFX_PASSWORD>", x509KeyStorageFlag);
+            X509Certificate2 c = new X509Certificate2(certPath, "<PFX_PASSWORD>", X509KeyStorageFlags.MachineKeySet);
 
             //specifies the StoreLocation value.
             X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
@@ -338,7 +334,7 @@ namespace LorreNia
                     output.Write(buffer, 0, buffer.Length);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -383,12 +379,10 @@ namespace LorreNia
                lock (SendToJsMsg)
                if(SendToJsMsg.ContainsKey(request.Url.ToString()))
                 {
-                    Queue<string> RequestUrl = SendToJsMsg[request.Url.ToString()];
-                    if (RequestUrl.Count>0)
+                    Queue<string> replies = SendToJsMsg[request.Url.ToString()];
+                    if (replies.Count>0)
                     {
-                     String s=  RequestUrl.Dequeue();
-
-                        return s;
+                        return replies.Dequeue();
                     }
                 }
               
