@@ -71,8 +71,7 @@ namespace Dal
             {
                 // The returned value is the new identity narrowed to int, not the number of
                 // affected rows.
-                var affectedRows = (int)dbConnection.Insert(cardUserInfo);
-                return affectedRows;
+                return (int)dbConnection.Insert(cardUserInfo);
             }
         }
 
@@ -81,12 +80,12 @@ namespace Dal
         /// 删除卡人信息
         /// </summary>
         /// <returns></returns>
-        public bool Delete(AcUserInfo room)
+        public bool Delete(AcUserInfo cardUserInfo)
         {
             using (IDbConnection dbConnection = OpenConnection())
             {
                 // Matches the row by the entity key, and returns false when no row matched.
-                var deleted = dbConnection.Delete<AcUserInfo>(room);
+                var deleted = dbConnection.Delete<AcUserInfo>(cardUserInfo);
                 return deleted;
             }
         }

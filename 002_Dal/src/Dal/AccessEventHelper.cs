@@ -33,8 +33,7 @@ namespace Dal
             {
                 // Dapper.Contrib Insert returns the new row's identity as a long, so the cast
                 // keeps only the int range.
-                var affectedRows = (int)dbConnection.Insert(accessEvent);
-                return affectedRows;
+                return (int)dbConnection.Insert(accessEvent);
             }
         }
 

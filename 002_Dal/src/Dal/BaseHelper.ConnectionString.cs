@@ -19,12 +19,11 @@ namespace Dal
         /// 平台的可以通过配置文件获取
         /// </summary>
         /// <returns></returns>
-        public static IDbConnection OpenConnection(string strsql)
+        public static IDbConnection OpenConnection(string connectionString)
         {
 
-            // The argument is a full connection string, not SQL. The connection is returned open
-            // and owned by the caller.
-            IDbConnection Connection = new MySqlConnection(strsql);
+            // The connection is returned open and owned by the caller.
+            IDbConnection Connection = new MySqlConnection(connectionString);
             Connection.Open();
             return Connection;
         }

@@ -95,11 +95,11 @@ namespace Dal
                 }
 
             }
-            catch (Exception ex) when (widenDoorId)
+            catch (Exception) when (widenDoorId)
             {
                 // DoorId may be too long for its column: it is widened to Text and the update
                 // tried once more, and a second failure reaches the caller.
-                int i = UpdateDoorType();
+                UpdateDoorType();
                 result = Update(icCardInfo, false);
             }
             return result;

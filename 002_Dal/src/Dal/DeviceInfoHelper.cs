@@ -126,15 +126,15 @@ namespace Dal
         /// <summary>
         /// 删除 根据entity 对象，entity.primarykey
         /// </summary>
-        /// <param name="room"></param>
+        /// <param name="device"></param>
         /// <returns></returns>
-        public bool Delete(DeviceInfo room)
+        public bool Delete(DeviceInfo device)
         {
             using (IDbConnection connection = BaseHelper.OpenConnection())
             {
                 // Dapper.Contrib deletes by the entity's key property and returns true only if a
                 // row was removed.
-                return connection.Delete<DeviceInfo>(room);
+                return connection.Delete<DeviceInfo>(device);
             }
         }
         /// <summary>

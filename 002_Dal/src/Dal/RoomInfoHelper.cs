@@ -82,12 +82,12 @@ namespace Dal
             }
         }
 
-        public RoomInfo GetModelbyUC(string id)
+        public RoomInfo GetModelbyUC(string UC)
         {
             using (IDbConnection connection = OpenConnection())
             {
                 string strsql = "SELECT * FROM roominfos WHERE UC=@UC";
-                return connection.Query<RoomInfo>(strsql, new { UC = id }).FirstOrDefault();
+                return connection.Query<RoomInfo>(strsql, new { UC }).FirstOrDefault();
             }
         }
 

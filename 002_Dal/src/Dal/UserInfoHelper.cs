@@ -53,12 +53,12 @@ namespace Dal
         }
 
 
-        public UserInfo GetModel(int cardUserId)
+        public UserInfo GetModel(int userId)
         {
             using (IDbConnection connection = OpenConnection())
             {
                 string strsql = @"SELECT * FROM userinfos WHERE Id=@Id";
-                return connection.Query<UserInfo>(strsql, new { Id = cardUserId }).SingleOrDefault();
+                return connection.Query<UserInfo>(strsql, new { Id = userId }).SingleOrDefault();
             }
         }
 
@@ -114,12 +114,12 @@ namespace Dal
 
         }
 
-        public int Delete(UserInfo cardUserInfo)
+        public int Delete(UserInfo user)
         {
             using (IDbConnection connection = OpenConnection())
             {
                 string strsql = "DELETE FROM userinfos WHERE Id=@Id";
-                int result = connection.Execute(strsql, cardUserInfo);
+                int result = connection.Execute(strsql, user);
                 return result;
             }
         }
