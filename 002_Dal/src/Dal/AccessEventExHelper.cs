@@ -75,7 +75,7 @@ namespace Dal
                 QuerySQL.Append("   SELECT accessevents.Id,accessevents.EventId,accessevents.CardId,carduserinfos.CardUserName,accessevents.OpenTime,accessevents.DoorId,accessevents.InOrOutTypeId, ");
                 QuerySQL.Append("  accessevents.EventTypeId FROM accessevents  left join  cardinfos  on accessevents.CardId = cardinfos.CardId  ");
                 QuerySQL.Append("  left join carduserinfos on cardinfos.CardUserId = carduserinfos.Id ");
-                QuerySQL.Append(string.Format(" ORDER BY  CardId  "));
+                QuerySQL.Append(" ORDER BY  CardId  ");
                 return conn.Query<AccessEventEx>(QuerySQL.ToString());
             }
         }

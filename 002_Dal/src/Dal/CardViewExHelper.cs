@@ -116,8 +116,7 @@ namespace Dal
                 builder.Append(" carduserinfos ON cardinfos.CardUserId = carduserinfos.Id) left JOIN ");
                 builder.Append(" doorinfos ON cardinfos.DoorId = doorinfos.Id ");
                 // The same joins and ordering as GetCardList, but without filters or paging.
-                string newOrderBy = string.Format(" ORDER BY  CardId  desc ");
-                builder.Append(newOrderBy);
+                builder.Append(" ORDER BY  CardId  desc ");
                 return conn.Query<CardViewEx>(builder.ToString());
 
             }
@@ -169,8 +168,7 @@ namespace Dal
                     }
                 }
 
-                string newOrderBy = string.Format(" ORDER BY  CardId  desc ");
-                builder.Append(newOrderBy);
+                builder.Append(" ORDER BY  CardId  desc ");
 
                 return conn.Query<CardViewEx>(builder.ToString(), cveModel);
 
@@ -200,8 +198,7 @@ namespace Dal
                     builder.Append(" WHERE cardinfos.CardId = @CardId ");
                 }
                
-               string newOrderBy = string.Format(" ORDER BY  CardId  desc ");
-                builder.Append(newOrderBy);
+                builder.Append(" ORDER BY  CardId  desc ");
 
                 return conn.Query<CardViewEx>(builder.ToString(), cveModel);
 

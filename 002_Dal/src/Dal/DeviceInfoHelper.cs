@@ -4,7 +4,6 @@ using EntityModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 
 namespace Dal
@@ -71,8 +70,6 @@ namespace Dal
             vdeLengthDic.Clear();
             string[] keyArr = { "vde_dd_len", "vde_bbb_len", "vde_rr_len", "vde_ff_len", "vde_ii_len", "code_community" };
             string sql = "select value from PROJECT_INFO where key=@key;";
-            Stopwatch sp = new Stopwatch();
-            sp.Start();
             using (IDbConnection connection = BaseHelper.OpenSQLiteConnection(dbFile))
             {
                 string res;
@@ -83,7 +80,6 @@ namespace Dal
                     res = connection.Query<string>(sql, new { key = item }).Single();
                     vdeLengthDic.Add(item, Convert.ToInt32(res));
                 }
-                sp.Stop();
                 return vdeLengthDic;
             }
         }

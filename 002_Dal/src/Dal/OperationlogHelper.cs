@@ -87,7 +87,7 @@ namespace Dal
             {
                 StringBuilder sql = new StringBuilder();
                 sql.Append(" select * from OperationLogs ");
-                sql.Append(string.Format(" ORDER BY OperationTime  desc "));
+                sql.Append(" ORDER BY OperationTime  desc ");
                 return conn.Query<Operationlog>(sql.ToString());
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using Dapper;
@@ -163,8 +162,6 @@ namespace Dal
             vdeLengthDic.Clear();
             string[] keyArr = { "vde_dd_len", "vde_bbb_len", "vde_rr_len", "vde_ff_len", "vde_ii_len" };
             string strsql = "select value from PI where key=@key;";
-            Stopwatch sw1 = new Stopwatch();
-            sw1.Start();
             using (IDbConnection connection = OpenSQLiteConnection(dbFile))
             {
                 foreach (string key in keyArr)
@@ -172,7 +169,6 @@ namespace Dal
                     var value = connection.Query<string>(strsql, new { key = key }).Single();
                     vdeLengthDic.Add(key, Convert.ToInt32(value));
                 }
-                sw1.Stop();
                 return vdeLengthDic;
             }
         }
