@@ -6,23 +6,23 @@ namespace EntityModel
     /// </summary>
     public class FTPUser
     {
-        private int au;
+        private int authorise;
         public int Authorise
         {
-            get { return au; }
-            set { au = value; }
+            get { return authorise; }
+            set { authorise = value; }
         }
-        private string un;
+        private string user;
         public string User
         {
-            get { return un; }
-            set { un = value; }
+            get { return user; }
+            set { user = value; }
         }
-        private string ps;
+        private string password;
         public string Password
         {
-            get { return ps; }
-            set { ps = value; }
+            get { return password; }
+            set { password = value; }
         }
     }
 }

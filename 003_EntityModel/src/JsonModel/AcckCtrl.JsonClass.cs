@@ -18,11 +18,11 @@ namespace EntityModel.JsonModel
             get { return subMsgType; }
             set { subMsgType = value; }
         }
-        private int no;
+        private int packetNo;
         public int PacketNo
         {
-            get { return no; }
-            set { no = value; }
+            get { return packetNo; }
+            set { packetNo = value; }
         }
         private int result;
         public int Result
@@ -42,17 +42,17 @@ namespace EntityModel.JsonModel
             get { return bizType; }
             set { bizType = value; }
         }
-        private string sub;
+        private string subMsgType;
         public string SubMsgType
         {
-            get { return sub; }
-            set { sub = value; }
+            get { return subMsgType; }
+            set { subMsgType = value; }
         }
-        private int no;
+        private int packetNo;
         public int PacketNo
         {
-            get { return no; }
-            set { no = value; }
+            get { return packetNo; }
+            set { packetNo = value; }
         }
     }
 }
